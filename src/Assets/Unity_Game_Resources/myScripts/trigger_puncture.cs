@@ -1,0 +1,34 @@
+using UnityEngine;
+
+[System.Serializable]
+ 
+public class trigger_puncture : MonoBehaviour
+{
+	private playerControl playerScript;
+	
+	private Collider backWheelCollider;
+	private Collider frontWheelCollider;
+	
+	public virtual void  Start (){
+		GameObject obj;
+		obj            			= GameObject.FindWithTag( "Player" );
+		playerScript   			= (playerControl)obj.GetComponent( "playerControl" );
+		
+		obj           			= GameObject.FindWithTag( "backWheel" );
+		backWheelCollider   	= (Collider)obj.collider;
+		
+		obj           			= GameObject.FindWithTag( "frontWheel" );
+		frontWheelCollider   	= (Collider)obj.collider;
+	}
+	
+	public virtual void  OnTriggerEnter ( Collider other  ){
+		if (other  == backWheelCollider) {
+			playerScript.setPunctureBackWheel();
+		}
+		
+		if (other  == frontWheelCollider) {
+			playerScript.setPunctureFrontWheel();
+		}
+		
+	}
+}
