@@ -59,7 +59,7 @@ public static class Host
 				}
 				break;
 			case "velocity":
-				find(words[1]).rigidbody.velocity = new Vector3(number(words[2]), number(words[3]), number(words[4]));
+				(find(words[1]).rigidbody ?? throw new ArgumentException(words[1] + " has no rigidbody")).velocity = new Vector3(number(words[2]), number(words[3]), number(words[4]));
 				break;
 			case "show":
 				shown = show(find(string.Join(" ", words.Skip(1))));
@@ -68,7 +68,7 @@ public static class Host
 				return usage;
 			}
 		}
-		catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException || e is NullReferenceException)
+		catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
 		{
 			return e is ArgumentException ? e.Message + "\n" : usage;
 		}

@@ -104,8 +104,7 @@ namespace UnityEngine
 				{
 					if (g.active && !b.awoken)
 					{
-						awake(b);
-						call(b, "OnEnable", null);
+						enable(b);
 					}
 				}
 			}
@@ -132,13 +131,15 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void awake(MonoBehaviour b)
+		// Awake the first time, then OnEnable
+		internal static void enable(MonoBehaviour b)
 		{
 			if (!b.awoken)
 			{
 				b.awoken = true;
 				call(b, "Awake", null);
 			}
+			call(b, "OnEnable", null);
 		}
 
 		// the script's method of that name, public or not; one that returns IEnumerator runs as a coroutine

@@ -10,30 +10,24 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float scale = 1;
+		public static float timeScale = 1;
 		internal static double now;
 		internal static double levelLoadTime;
 
 		public static float time { get { return (float)now; } }
-		public static float deltaTime { get { return (float)(Engine.step * scale); } }
+		public static float deltaTime { get { return (float)(Engine.step * timeScale); } }
 		public static float timeSinceLevelLoad { get { return (float)(now - levelLoadTime); } }
-
-		public static float timeScale
-		{
-			get { return scale; }
-			set { scale = value; }
-		}
 
 		internal static void advance()
 		{
-			now += Engine.step * scale;
+			now += Engine.step * timeScale;
 		}
 
 		internal static void reset()
 		{
 			now = 0;
 			levelLoadTime = 0;
-			scale = 1;
+			timeScale = 1;
 		}
 	}
 

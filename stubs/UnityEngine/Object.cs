@@ -87,8 +87,7 @@ namespace UnityEngine
 			components.Add(c);
 			if (c is MonoBehaviour b && isActive && !Engine.loading)
 			{
-				Engine.awake(b);
-				Engine.call(b, "OnEnable", null);
+				Engine.enable(b);
 			}
 			return c;
 		}
@@ -123,8 +122,7 @@ namespace UnityEngine
 				{
 					if (value && !Engine.loading)
 					{
-						Engine.awake(b);
-						Engine.call(b, "OnEnable", null);
+						Engine.enable(b);
 					}
 					else if (!value && b.awoken)
 					{
