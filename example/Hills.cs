@@ -309,7 +309,7 @@ public static class Hills
 		GameObject wall = solid("wall", level, 0, 0, 5);
 		wall.layer = 8;
 		wall.transform.localScale = new Vector3(2, 2, 0.2f);
-		pc.frontWheel.gameObject.AddComponent<rayCastFIx>().resetPoint = make("wheelResetPoint", level, 0, 0.5f, 2).transform;
+		pc.frontWheel.gameObject.AddComponent<rayCastFix>().resetPoint = make("wheelResetPoint", level, 0, 0.5f, 2).transform;
 		attachScript attach = solid("attacher", level, 0, 0, 56).AddComponent<attachScript>();
 		attach.scriptNameToAttach = "Camera_start_position";
 		attach.objectToAttachTo = make("attachTarget", level, 0, 0, 57);

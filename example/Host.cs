@@ -43,8 +43,9 @@ public static class Host
 			case "key":
 			case "hold":
 				KeyCode key = Enum.Parse<KeyCode>(words[1], true);
+				int held = words[0] == "key" ? 1 : seconds(words[2]);
 				Engine.pressKey(key);
-				frames(words[0] == "key" ? 1 : seconds(words[2]));
+				frames(held);
 				Engine.releaseKey(key);
 				frames(words[0] == "key" ? 1 : 0);
 				break;

@@ -498,7 +498,7 @@ public class excludeColliders : MonoBehaviour
 		num4 = 0;
 		while (num4 < collisionArray.Length)
 		{
-			Physics.IgnoreCollision(collider, collisionArray[num4]);
+			Physics.IgnoreCollision(collider, collisionArray[num4], false);
 			num4++;
 		}
 	}

@@ -283,6 +283,7 @@ public class JobTests
 		Assert.Contains("ignored: filterTag body", Game.run("collide filterTag body"));
 		Assert.DoesNotContain("ignored", Game.run("collide filterTag backWheel"));
 		Assert.Contains("ignored: filterExclude onion", Game.run("collide filterExclude onion"));
+		Assert.DoesNotContain("ignored", Game.run("collide filterExclude backWheel"));
 		Assert.Contains("centerOfMass (0.00, -0.50, 0.20)", Game.show("seesaw"));
 		Assert.Contains("position (0.13, 0.69, 3.65)", Game.show("startPosition"));
 		Assert.Contains("position (0.00, 0.00, 2.66)", Game.show("camStart"));
@@ -294,7 +295,7 @@ public class JobTests
 		Assert.Contains("position (0.00, 0.00, 2.66)", Game.show("attachTarget"));
 		Game.run("velocity player 0 0 5", "collide ground frontWheel", "wait 0.1");
 		Assert.Contains("volume 0.33", Game.show("pedalSound"));
-		Game.run("part ground frontWheel", "part filterList backWheel", "part filterTag backWheel", "part attacher backWheel", "wait 0.1");
+		Game.run("part ground frontWheel", "part filterList backWheel", "part filterTag backWheel", "part attacher backWheel", "part filterExclude backWheel", "wait 0.1");
 		Assert.Contains("volume 0.00", Game.show("pedalSound"));
 	}
 }

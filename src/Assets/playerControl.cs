@@ -246,7 +246,7 @@ public class playerControl : MonoBehaviour {
 			
 		}
 		else{
-			basketTimer+=Time.deltaTime;
+			basketTimer+=Time.deltaTime*3;
 			if(basketTimer<=0.2f){
 			basketFlash.active=false;
 			}
@@ -474,7 +474,7 @@ public class playerControl : MonoBehaviour {
 	
 	public void frontWheelCollided(float yVel){
 		if(!bang2Sound.isPlaying){
-			
+			bang2Sound.Play();
 			
 			bang2Sound.volume=0.05f+yVel;
 		}

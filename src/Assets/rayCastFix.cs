@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class rayCastFIx : MonoBehaviour {
+public class rayCastFix : MonoBehaviour {
 
 	public Transform resetPoint;
 	

@@ -14,7 +14,7 @@ public class newLevelAvailable  : MonoBehaviour
 	GUI.skin = mySkin;
 	GUI.depth = -100;
 	x += 3*Time.deltaTime;
-	x %= 360;
+	x %= 2*Mathf.PI;
 	yAdd = Mathf.Sin(x)*10;
 	yAdd = -Mathf.Abs(yAdd);
 	

@@ -56,6 +56,8 @@ public class timer : MonoBehaviour
 	public   timer()
 	{
 		oldTens           = -1;
+		oldUnits          = -1;
+		oldHundreds       = -1;
 	}
 	public virtual void  Awake (){ init(); }
 	public virtual void  Start (){ init(); }

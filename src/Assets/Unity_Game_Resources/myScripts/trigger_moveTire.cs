@@ -51,6 +51,7 @@ public class trigger_moveTire : MonoBehaviour
 					other  == frontWheelCollider)
 				{
 					rigidBodyToEffect.AddForce(new Vector3(0,0,forceToApplyZ));
+					alreadyTriggered = true;
 				}
 				
 			}
