@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class levelSelect : MonoBehaviour
@@ -69,7 +67,7 @@ public class levelSelect : MonoBehaviour
     levelButton(29, 29, ms.level29.name);
     levelButton(30, 30, ms.level30.name);
     GUI.EndScrollView();
-    GUI.Label(new Rect(220, 195, 165, 55), RuntimeServices.op_Addition("Total Stars Won: ", totalCups.ToString()), "plainText");
+    GUI.Label(new Rect(220, 195, 165, 55), "Total Stars Won: " + totalCups.ToString(), "plainText");
     GUI.color = new Color(1, 0.3f, 0.3f);
     GUI.Label(new Rect(155, 235, 165, 55), "Click on a level to start, scroll down for more!", "plainText");
     GUI.color = Color.white;
@@ -146,7 +144,7 @@ public class levelSelect : MonoBehaviour
         {
             scrollIndex--;
         }
-    GUI.Label(new Rect(210, 240, 140, 55), RuntimeServices.op_Addition("Total Stars Won: ", totalCups.ToString()), "plainText");
+    GUI.Label(new Rect(210, 240, 140, 55), "Total Stars Won: " + totalCups.ToString(), "plainText");
 
     if (GUI.Button(new Rect(160, 280, 300, 35), "CLICK HERE available for iPhone"))
         {
@@ -164,30 +162,26 @@ public class levelSelect : MonoBehaviour
     int rowHeight = 35;
     int rowWidth = 380;
     int rowX = 10;
-    Rect screenRect = new Rect();
-    string key = null;
-    string text = null;
-    int cup = 0;
-    key = RuntimeServices.op_Addition("level", levelnum.ToString());
-    text = RuntimeServices.op_Addition("   Best Time: ", PlayerPrefs.GetFloat(RuntimeServices.op_Addition(key, "Time")).ToString("##.00"));
-    cup = PlayerPrefs.GetInt(RuntimeServices.op_Addition(key, "Cup"));
-    screenRect = new Rect(rowX, ((buttonY - 1) * rowHeight), rowWidth, (rowHeight - 4));
+    string key = "level" + levelnum.ToString();
+    string text = "   Best Time: " + PlayerPrefs.GetFloat(key + "Time").ToString("##.00");
+    int cup = PlayerPrefs.GetInt(key + "Cup");
+    Rect screenRect = new Rect(rowX, (buttonY - 1) * rowHeight, rowWidth, rowHeight - 4);
         if (totalCups >= cupsRequired[levelnum])
         {
             if (_currentSelectedLevel == levelnum)
             {
-                if (GUI.Button(screenRect, RuntimeServices.op_Addition(levelString, text), "levelSelectable"))
+                if (GUI.Button(screenRect, levelString + text, "levelSelectable"))
                     StartCoroutine_Auto(buttonPressed(levelnum));
                 }
             else
             {
-                if (GUI.Button(screenRect, RuntimeServices.op_Addition(levelString, text), "levelSelectable"))
+                if (GUI.Button(screenRect, levelString + text, "levelSelectable"))
                     StartCoroutine_Auto(buttonPressed(levelnum));
                 }
             }
         else
         {
-            GUI.Button(screenRect, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(levelString, " - "), cupsRequired[levelnum].ToString()), " stars to unlock"), new GUIStyle("levelLowLighted"));
+            GUI.Button(screenRect, levelString + " - " + cupsRequired[levelnum].ToString() + " stars to unlock", new GUIStyle("levelLowLighted"));
         }
     if (cup != 0)
         {
