@@ -9,11 +9,8 @@ public class Camera_start_position : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		float z;
-		z = 2.66f;
-		Vector3 position;
-		position = transform.position;
-		position.z = z;
+		Vector3 position = transform.position;
+		position.z = 2.66f;
 		transform.position = position;
 	}
 
@@ -53,7 +50,7 @@ public class FallingLog : MonoBehaviour
 	{
 		if (!(counter >= pauseTime))
 		{
-			counter += (float)counterAdder * Time.deltaTime;
+			counter += counterAdder * Time.deltaTime;
 			return;
 		}
 		if (!(t.position.y <= -5f))
@@ -142,7 +139,7 @@ public class Log_moving : MonoBehaviour
 
 	public virtual void doMove()
 	{
-		velocity = Mathf.Lerp(velocity, (float)direction * (float)speed, Time.deltaTime * 0.5f);
+		velocity = Mathf.Lerp(velocity, direction * speed, Time.deltaTime * 0.5f);
 		transform.Translate(0f, 0f, velocity * Time.deltaTime);
 		t = transform.localPosition.z;
 		if (!(t <= endMove) && direction == 1)
@@ -288,26 +285,24 @@ public class collideOnlyWithTAG : MonoBehaviour
 
 	public virtual void doit()
 	{
-		Object[] _colliderList;
-		int num4;
-		_colliderList = Object.FindObjectsOfType(typeof(Collider));
-		for (int num = 0; num < _colliderList.Length; num++)
+		Object[] colliderList = Object.FindObjectsOfType(typeof(Collider));
+		for (int i = 0; i < colliderList.Length; i++)
 		{
-			Collider other = _colliderList[num] as Collider;
+			Collider other = colliderList[i] as Collider;
 			if (other != collider)
 			{
 				Physics.IgnoreCollision(collider, other);
 			}
 		}
-		num4 = 0;
-		while (num4 < _colliderList.Length)
+		int j = 0;
+		while (j < colliderList.Length)
 		{
-			Collider other = _colliderList[num4] as Collider;
+			Collider other = colliderList[j] as Collider;
 			if (other != collider && other.gameObject.tag == collideTag)
 			{
 				Physics.IgnoreCollision(collider, other, false);
 			}
-			num4++;
+			j++;
 		}
 	}
 
@@ -355,13 +350,10 @@ public class cushion : MonoBehaviour
 	{
 		if (triggerActive)
 		{
-			float value;
-			Vector3 velocity;
 			if (!(playerRigidbody.velocity.y <= 2f))
 			{
-				value = playerRigidbody.velocity.y * reductionPercentage;
-				velocity = playerRigidbody.velocity;
-				velocity.y = value;
+				Vector3 velocity = playerRigidbody.velocity;
+				velocity.y = playerRigidbody.velocity.y * reductionPercentage;
 				playerRigidbody.velocity = velocity;
 			}
 		}
@@ -432,9 +424,8 @@ public class enviromentChange : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		GameObject gameObject;
-		gameObject = GameObject.FindWithTag("MainCamera");
-		gameCamera = (Camera)gameObject.GetComponent("Camera");
+		GameObject cameraObject = GameObject.FindWithTag("MainCamera");
+		gameCamera = (Camera)cameraObject.GetComponent("Camera");
 		originalAmbient = RenderSettings.ambientLight;
 		originalFogColor = RenderSettings.fogColor;
 		originalFogDensity = RenderSettings.fogDensity;
@@ -443,7 +434,7 @@ public class enviromentChange : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		if ((bool)gameCamera)
+		if (gameCamera)
 		{
 			gameCamera.backgroundColor = newBackgroundColour;
 		}
@@ -453,7 +444,7 @@ public class enviromentChange : MonoBehaviour
 
 	public virtual void OnDisable()
 	{
-		if ((bool)gameCamera)
+		if (gameCamera)
 		{
 			gameCamera.backgroundColor = originalBackGroundColor;
 		}
@@ -482,22 +473,20 @@ public class excludeColliders : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Object[] _colliderList;
-		int num4;
-		_colliderList = Object.FindObjectsOfType(typeof(Collider));
-		for (int num = 0; num < _colliderList.Length; num++)
+		Object[] colliderList = Object.FindObjectsOfType(typeof(Collider));
+		for (int i = 0; i < colliderList.Length; i++)
 		{
-			Collider other = _colliderList[num] as Collider;
+			Collider other = colliderList[i] as Collider;
 			if (other != collider)
 			{
 				Physics.IgnoreCollision(collider, other);
 			}
 		}
-		num4 = 0;
-		while (num4 < collisionArray.Length)
+		int j = 0;
+		while (j < collisionArray.Length)
 		{
-			Physics.IgnoreCollision(collider, collisionArray[num4], false);
-			num4++;
+			Physics.IgnoreCollision(collider, collisionArray[j], false);
+			j++;
 		}
 	}
 
@@ -600,9 +589,9 @@ public class gameFinished : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = mySkin;
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), finishImage);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), finishImage);
 		GUI.Label(new Rect(230f, 20f, 200f, 100f), "You finished the game!\nMr Onions can now enjoy his\nsandwich.\n\nWELL DONE!", "plainText");
-		if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, "playButton"))
+		if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, "playButton"))
 		{
 			buttonSound.Play();
 			ms.sLevelSelect();
@@ -843,10 +832,8 @@ public class levelComplete : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = mySkin;
-		Rect position;
-		position = new Rect(0f, 0f, 295f, 215f);
-		int num;
-		num = 180;
+		Rect position = new Rect(0f, 0f, 295f, 215f);
+		int labelWidth = 180;
 		GUI.BeginGroup(new Rect(180f, 5f, 460f, 230f));
 		if (ms.getAllItems())
 		{
@@ -861,17 +848,16 @@ public class levelComplete : MonoBehaviour
 		{
 			GUI.Box(position, "Nice try...\nBut all three items are needed..");
 		}
-		float num3;
-		num3 = Mathf.Sin(Time.timeSinceLevelLoad * 10f) * 2f;
-		GUI.Label(new Rect(0f, ySpacing * 3, num, 30f), "Best Time: " + ms.getOldRecord().ToString("#.00"), "plainText");
+		float wobble = Mathf.Sin(Time.timeSinceLevelLoad * 10f) * 2f;
+		GUI.Label(new Rect(0f, ySpacing * 3, labelWidth, 30f), "Best Time: " + ms.getOldRecord().ToString("#.00"), "plainText");
 		GUI.color = new Color(0.3f, 1f, 0.3f);
-		GUI.Label(new Rect(0f, ySpacing * 4, num, 30f), "Your Time: " + ms.getLevelTime().ToString("#.00"), "plainText");
+		GUI.Label(new Rect(0f, ySpacing * 4, labelWidth, 30f), "Your Time: " + ms.getLevelTime().ToString("#.00"), "plainText");
 		GUI.color = new Color(1f, 1f, 1f);
-		GUI.Label(new Rect(100f, -10f + num3, 100f, 100f), ms.getStarText(), "redText");
+		GUI.Label(new Rect(100f, -10f + wobble, 100f, 100f), ms.getStarText(), "redText");
 		if (ms.getAllItems() && !(ms.getLevelTime() >= ms.getOldRecord()))
 		{
 			GUI.color = new Color(1f, 0.5f, 0.5f);
-			GUI.Label(new Rect(0f, (float)(ySpacing * 5) + num3, num, 30f), "New Best Time!", "redText");
+			GUI.Label(new Rect(0f, ySpacing * 5 + wobble, labelWidth, 30f), "New Best Time!", "redText");
 			GUI.color = Color.white;
 		}
 		GUI.BeginGroup(new Rect(190f, 60f, 100f, 100f));
@@ -912,9 +898,7 @@ public class levelComplete : MonoBehaviour
 		if (ms.getCurrentLevel() < 30)
 		{
 			nextLevel = ms.getCurrentLevel() + 1;
-			int num2;
-			num2 = cupsRequired[nextLevel];
-			if (getNumCups() >= num2)
+			if (getNumCups() >= cupsRequired[nextLevel])
 			{
 				if (GUI.Button(new Rect(140f, 230f, 200f, 80f), "press RETURN\nfor next level"))
 				{
