@@ -41,17 +41,17 @@ private   bool bodyTouching;
 		
 		// Get refernce to wheel collider and rigidbody
 		obj					= GameObject.FindWithTag ("backWheel");
-		backWheelCollider	= (Collider)obj.collider;
+		backWheelCollider	= obj.collider;
 		backWheelRigidbody	= obj.rigidbody;
 		
 		// Get refernce to wheel collider and rigidbody
 		obj					= GameObject.FindWithTag ("frontWheel");
-		frontWheelCollider	= (Collider)obj.collider;
+		frontWheelCollider	= obj.collider;
 		frontWheelRigidbody	= obj.rigidbody;
 		
 		// Get reference to body collider and rigidbody
 		obj			= GameObject.FindWithTag ("MrOBodyCollider");
-		bodyCollider		= (Collider)obj.collider;
+		bodyCollider		= obj.collider;
 		
 		// Get reference to player rigidbody
 		obj = GameObject.FindWithTag ("Player");

@@ -76,10 +76,9 @@ public class timer : MonoBehaviour
 
 		minutes = (int)Mathf.Floor(num/60);
 		
-		int m  = (int)minutes;
 		float t = (Mathf.Floor((float)(seconds*0.1)) % 10);
 		
-		float u   = (Mathf.Floor((float)(((seconds) % 100) % 10)));
+		float u   = Mathf.Floor(seconds % 100 % 10);
 		
 		
 		if (u != oldUnits)
@@ -175,11 +174,11 @@ public class timer : MonoBehaviour
 		
 		
 		
-		if (m != oldHundreds)
+		if (minutes != oldHundreds)
 		{
 			
 			hidehundreds();
-			switch ((int)m)
+			switch (minutes)
 			{
 			case 0:
 				hundreds_0.active = true;
@@ -216,7 +215,7 @@ public class timer : MonoBehaviour
 			
 		}
 		
-		oldHundreds = (int)m;
+		oldHundreds = minutes;
 		oldUnits    = (int)u;
 		oldTens     = (int)t;
 		

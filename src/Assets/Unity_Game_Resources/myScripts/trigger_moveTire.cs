@@ -26,13 +26,13 @@ public class trigger_moveTire : MonoBehaviour
 			playerScript   			= (playerControl)obj.GetComponent( "playerControl" );
 			
 			obj           			= GameObject.FindWithTag( "backWheel" );
-			backWheelCollider   	= (Collider)obj.collider;
+			backWheelCollider   	= obj.collider;
 			
 			obj           			= GameObject.FindWithTag( "frontWheel" );
-			frontWheelCollider   	= (Collider)obj.collider;
+			frontWheelCollider   	= obj.collider;
 			
 			obj          			= GameObject.FindWithTag( "MrOBodyCollider" );
-			bodyCollider 			= (Collider)obj.collider;
+			bodyCollider 			= obj.collider;
 		}
 		
 		/*

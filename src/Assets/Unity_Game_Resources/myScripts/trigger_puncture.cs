@@ -15,10 +15,10 @@ public class trigger_puncture : MonoBehaviour
 		playerScript   			= (playerControl)obj.GetComponent( "playerControl" );
 		
 		obj           			= GameObject.FindWithTag( "backWheel" );
-		backWheelCollider   	= (Collider)obj.collider;
+		backWheelCollider   	= obj.collider;
 		
 		obj           			= GameObject.FindWithTag( "frontWheel" );
-		frontWheelCollider   	= (Collider)obj.collider;
+		frontWheelCollider   	= obj.collider;
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider other  ){
