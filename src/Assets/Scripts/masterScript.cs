@@ -472,8 +472,7 @@ public class masterScript  : MonoBehaviour {
 	}
 	
 	public int getLevelCupWon(){
-		string cupString = null;
-		cupString = "level"+ currentSelectedLevel.ToString()+"Cup";
+		string cupString = "level"+ currentSelectedLevel.ToString()+"Cup";
 		return PlayerPrefs.GetInt(cupString);
 	}
 	

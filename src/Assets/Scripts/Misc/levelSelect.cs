@@ -11,7 +11,7 @@ public class levelSelect : MonoBehaviour
     public Texture scrollArrowDown;
     private int totalCups;
     private Vector2 scrollPosition = Vector2.zero;
-    private int _currentSelectedLevel = 1;
+    private int currentSelectedLevel = 1;
     private int scrollIndex = 1;
     private int maxScrollIndex = 6;
     public Texture cupTexture;
@@ -85,8 +85,7 @@ public class levelSelect : MonoBehaviour
         GUI.skin = mySkin;
             GUI.Box(new Rect(0, 0, 480, 320), string.Empty);
         GUI.BeginGroup(new Rect(5, 5, 400, 250));
-            int n = scrollIndex;
-            if (n == 1)
+            if (scrollIndex == 1)
             {
                 levelButton(1, 1, ms.level1.name);
                 levelButton(2, 2, ms.level2.name);
@@ -94,7 +93,7 @@ public class levelSelect : MonoBehaviour
                 levelButton(4, 4, ms.level4.name);
                 levelButton(5, 5, ms.level5.name);
             }
-            else if (n == 2)
+            else if (scrollIndex == 2)
             {
                 levelButton(1, 6, ms.level6.name);
                 levelButton(2, 7, ms.level7.name);
@@ -102,7 +101,7 @@ public class levelSelect : MonoBehaviour
                 levelButton(4, 9, ms.level9.name);
                 levelButton(5, 10, ms.level10.name);
             }
-            else if (n == 3)
+            else if (scrollIndex == 3)
             {
                 levelButton(1, 11, ms.level11.name);
                 levelButton(2, 12, ms.level12.name);
@@ -110,7 +109,7 @@ public class levelSelect : MonoBehaviour
                 levelButton(4, 14, ms.level14.name);
                 levelButton(5, 15, ms.level15.name);
             }
-            else if (n == 4)
+            else if (scrollIndex == 4)
             {
                 levelButton(1, 16, ms.level16.name);
                 levelButton(2, 17, ms.level17.name);
@@ -118,7 +117,7 @@ public class levelSelect : MonoBehaviour
                 levelButton(4, 19, ms.level19.name);
                 levelButton(5, 20, ms.level20.name);
             }
-            else if (n == 5)
+            else if (scrollIndex == 5)
             {
                 levelButton(1, 21, ms.level21.name);
                 levelButton(2, 22, ms.level22.name);
@@ -126,7 +125,7 @@ public class levelSelect : MonoBehaviour
                 levelButton(4, 24, ms.level24.name);
                 levelButton(5, 25, ms.level25.name);
             }
-            else if (n == 6)
+            else if (scrollIndex == 6)
             {
                 levelButton(1, 26, ms.level26.name);
                 levelButton(2, 27, ms.level27.name);
@@ -168,7 +167,7 @@ public class levelSelect : MonoBehaviour
     Rect screenRect = new Rect(rowX, (buttonY - 1) * rowHeight, rowWidth, rowHeight - 4);
         if (totalCups >= cupsRequired[levelnum])
         {
-            if (_currentSelectedLevel == levelnum)
+            if (currentSelectedLevel == levelnum)
             {
                 if (GUI.Button(screenRect, levelString + text, "levelSelectable"))
                     StartCoroutine_Auto(buttonPressed(levelnum));
@@ -191,8 +190,8 @@ public class levelSelect : MonoBehaviour
 
     public virtual IEnumerator buttonPressed(int lev)
     {
-    _currentSelectedLevel = lev;
-    ms.changeLevel(_currentSelectedLevel);
+    currentSelectedLevel = lev;
+    ms.changeLevel(currentSelectedLevel);
     buttonSound.Play();
         yield return new WaitForSeconds(0.25f);
         ms.sStartGame();
@@ -200,6 +199,6 @@ public class levelSelect : MonoBehaviour
 
     public virtual int getNumCups()
     {
-        return ((((((((((((((((((((((((((((((PlayerPrefs.GetInt("level1Cup") + PlayerPrefs.GetInt("level2Cup")) + PlayerPrefs.GetInt("level3Cup")) + PlayerPrefs.GetInt("level4Cup")) + PlayerPrefs.GetInt("level5Cup")) + PlayerPrefs.GetInt("level6Cup")) + PlayerPrefs.GetInt("level7Cup")) + PlayerPrefs.GetInt("level8Cup")) + PlayerPrefs.GetInt("level9Cup")) + PlayerPrefs.GetInt("level10Cup")) + PlayerPrefs.GetInt("level11Cup")) + PlayerPrefs.GetInt("level12Cup")) + PlayerPrefs.GetInt("level13Cup")) + PlayerPrefs.GetInt("level14Cup")) + PlayerPrefs.GetInt("level15Cup")) + PlayerPrefs.GetInt("level16Cup")) + PlayerPrefs.GetInt("level17Cup")) + PlayerPrefs.GetInt("level18Cup")) + PlayerPrefs.GetInt("level19Cup")) + PlayerPrefs.GetInt("level20Cup")) + PlayerPrefs.GetInt("level21Cup")) + PlayerPrefs.GetInt("level22Cup")) + PlayerPrefs.GetInt("level23Cup")) + PlayerPrefs.GetInt("level24Cup")) + PlayerPrefs.GetInt("level25Cup")) + PlayerPrefs.GetInt("level26Cup")) + PlayerPrefs.GetInt("level27Cup")) + PlayerPrefs.GetInt("level28Cup")) + PlayerPrefs.GetInt("level29Cup")) + PlayerPrefs.GetInt("level30Cup")));
+        return PlayerPrefs.GetInt("level1Cup") + PlayerPrefs.GetInt("level2Cup") + PlayerPrefs.GetInt("level3Cup") + PlayerPrefs.GetInt("level4Cup") + PlayerPrefs.GetInt("level5Cup") + PlayerPrefs.GetInt("level6Cup") + PlayerPrefs.GetInt("level7Cup") + PlayerPrefs.GetInt("level8Cup") + PlayerPrefs.GetInt("level9Cup") + PlayerPrefs.GetInt("level10Cup") + PlayerPrefs.GetInt("level11Cup") + PlayerPrefs.GetInt("level12Cup") + PlayerPrefs.GetInt("level13Cup") + PlayerPrefs.GetInt("level14Cup") + PlayerPrefs.GetInt("level15Cup") + PlayerPrefs.GetInt("level16Cup") + PlayerPrefs.GetInt("level17Cup") + PlayerPrefs.GetInt("level18Cup") + PlayerPrefs.GetInt("level19Cup") + PlayerPrefs.GetInt("level20Cup") + PlayerPrefs.GetInt("level21Cup") + PlayerPrefs.GetInt("level22Cup") + PlayerPrefs.GetInt("level23Cup") + PlayerPrefs.GetInt("level24Cup") + PlayerPrefs.GetInt("level25Cup") + PlayerPrefs.GetInt("level26Cup") + PlayerPrefs.GetInt("level27Cup") + PlayerPrefs.GetInt("level28Cup") + PlayerPrefs.GetInt("level29Cup") + PlayerPrefs.GetInt("level30Cup");
         }
 }
