@@ -895,7 +895,7 @@ public class levelComplete : MonoBehaviour
 				ms.sPlayAgain();
 			}
 		}
-		if (ms.getCurrentLevel() < 30)
+		if (ms.getCurrentLevel() < ms.getTotalLevels())
 		{
 			nextLevel = ms.getCurrentLevel() + 1;
 			if (getNumCups() >= cupsRequired[nextLevel])
