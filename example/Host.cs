@@ -43,11 +43,12 @@ public static class Host
 			case "key":
 			case "hold":
 				KeyCode key = Enum.Parse<KeyCode>(words[1], true);
-				int held = words[0] == "key" ? 1 : seconds(words[2]);
+				bool tap = words[0] == "key";
+				int held = tap ? 1 : seconds(words[2]);
 				Engine.pressKey(key);
 				frames(held);
 				Engine.releaseKey(key);
-				frames(words[0] == "key" ? 1 : 0);
+				frames(tap ? 1 : 0);
 				break;
 			case "enter":
 			case "exit":
